@@ -38,6 +38,9 @@ namespace TestChargementAddIn
             }
 
             System.Windows.Forms.MessageBox.Show("OK : ArcMap.Document non nul");
+
+            ArcMap.Events.NewDocument += ArcMap_NewDocument_Event;
+            ArcMap.Events.BeforeCloseDocument += ArcMap_BeforeCloseDocument;
         }
 
         private void ArcMap_NewDocument()

@@ -67,6 +67,7 @@ namespace ArcMapStandIn
             Console.WriteLine("ArcMap: application started, caption \"" + application.Caption + "\"");
             var addIn = new AddIn(args[0], application);
             Console.WriteLine("ArcMap: add-in loaded, initialized: " + addIn.Initialized);
+            Console.WriteLine(application.Document.New() ? "ArcMap: new document, the previous one was closed" : "ArcMap: new document refused, the document was kept");
             addIn.Unload();
             Console.WriteLine("ArcMap: add-in unloaded");
         }

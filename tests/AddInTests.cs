@@ -91,5 +91,20 @@ namespace TestChargementAddIn.Tests
             Assert.Equal(new[] { ok, "OK : ArcMap.Document non nul" }, Load(App, out addIn));
             addIn.Unload();
         }
+
+        [Fact]
+        public void Job3_ANewDocumentAsksWhetherToAbortClosing()
+        {
+            AddIn addIn;
+            App.Document = new Document();
+            Load(App, out addIn);
+            bool closed = true;
+
+            Assert.Equal(new[] { "Abort closing?" }, Answer(() => closed = App.Document.New(), DialogResult.Yes));
+            Assert.False(closed);
+            Assert.Equal(new[] { "Abort closing?" }, Answer(() => closed = App.Document.New(), DialogResult.No));
+            Assert.True(closed);
+            addIn.Unload();
+        }
     }
 }
