@@ -57,10 +57,10 @@ namespace TestChargementAddIn
 
         private static bool ArcMap_BeforeCloseDocument()
         {
-            ESRI.ArcGIS.Framework.IMessageDialog hook = new ESRI.ArcGIS.Framework.MessageDialogClass();
+            ESRI.ArcGIS.Framework.IMessageDialog messageDialog = new ESRI.ArcGIS.Framework.MessageDialogClass();
             // Returns true only when the first button is chosen; the result is meant to say
             // whether closing should be aborted.
-            if (hook.DoModal("BeforeCloseDocument Event", "Abort closing?", "Yes", "No", ArcMap.Application.hWnd) == true)
+            if (messageDialog.DoModal("BeforeCloseDocument Event", "Abort closing?", "Yes", "No", ArcMap.Application.hWnd) == true)
             {
 
                 return true;
