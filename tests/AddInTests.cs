@@ -13,16 +13,16 @@ using Xunit.Sdk;
 
 namespace TestChargementAddIn.Tests
 {
-    /// <summary>Runs the tests by name: the statics of the add-in stay for the whole process.</summary>
-    public class ByName : ITestCaseOrderer
+    /// <summary>Runs the tests in the order they are written: the statics of the add-in stay for the whole process.</summary>
+    public class InDeclarationOrder : ITestCaseOrderer
     {
         public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
         {
-            return testCases.OrderBy(testCase => testCase.TestMethod.Method.Name);
+            return testCases.OrderBy(testCase => ((IReflectionMethodInfo)testCase.TestMethod.Method).MethodInfo.MetadataToken);
         }
     }
 
-    [TestCaseOrderer("TestChargementAddIn.Tests.ByName", "TestChargementAddIn.Tests")]
+    [TestCaseOrderer("TestChargementAddIn.Tests.InDeclarationOrder", "TestChargementAddIn.Tests")]
     public class AddInTests
     {
         private static readonly string Config = AppDomain.CurrentDomain.BaseDirectory + "/Config.esaddinx";
@@ -57,7 +57,7 @@ namespace TestChargementAddIn.Tests
         }
 
         [Fact]
-        public void Job1_InitializeKeepsEveryHookInTheFirstInstance()
+        public void InitializeKeepsEveryHookInTheFirstInstance()
         {
             AddIn first, second, third;
             var list = new List<int>();
@@ -75,7 +75,7 @@ namespace TestChargementAddIn.Tests
         }
 
         [Fact]
-        public void Job2_StartupReportsTheApplicationAndItsDocument()
+        public void StartupReportsTheApplicationAndItsDocument()
         {
             AddIn addIn;
             Assert.Equal(new[] { "Erreur : ArcMap.Application est nul !!" }, Load(new object(), out addIn));
@@ -93,7 +93,7 @@ namespace TestChargementAddIn.Tests
         }
 
         [Fact]
-        public void Job3_ANewDocumentAsksWhetherToAbortClosing()
+        public void ANewDocumentAsksWhetherToAbortClosing()
         {
             AddIn addIn;
             App.Document = new Document();
